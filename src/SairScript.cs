@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class SairScript : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	/// <summary>
+	/// Quits the application; this has no effect in the editor.
+	/// </summary>
+	void OnMouseDown(){
+		Application.Quit();
+	}
+}
