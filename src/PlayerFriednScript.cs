@@ -73,6 +73,7 @@ public class PlayerFriednScript : MonoBehaviour {
 		if (first_error){
 			// Needs at least two error clips.
 			ac = error[1];
+			first_error = false;
 		}
 		else{
 			ac = error[UnityEngine.Random.Range(0, error.Length)];
@@ -96,6 +97,8 @@ public class PlayerFriednScript : MonoBehaviour {
 				 val = UnityEngine.Random.Range(0, hints.Length);
 			}while(given_done[val]);
 			ac = hints[val];
+			given_done[val] = true;
+			count++;
 			
 		}
 		else{
@@ -118,8 +121,8 @@ public class PlayerFriednScript : MonoBehaviour {
 	}
 	
 	public void playOneMore(int i){
-		// Takes loose[0] or loose[1], so the loose array needs at least two clips.
-		AudioClip ac = loose[i % 2];
+		// Takes one_more[0] or one_more[1], so the one_more array needs at least two clips.
+		AudioClip ac = one_more[i % 2];
 		playAudio(ac);	
 	}
 	
