@@ -36,7 +36,7 @@ public class CameraScript : MonoBehaviour {
 			transform.RotateAround (pivot_point.transform.position, new Vector3(1, 0, 0), tran_smooth);
 			move_done += tran_smooth;
 		}
-		else if (scroll.y < 0 && move_done > min_offset){
+		else if (scroll.y < 0 && move_done - tran_smooth >= min_offset){
 			transform.RotateAround (pivot_point.transform.position, new Vector3(1, 0, 0), -tran_smooth);
 			move_done -= tran_smooth;
 		}
