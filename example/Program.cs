@@ -38,6 +38,7 @@ public static class Program {
 	public static void Command(string line){
 		string[] words = line.Trim().Split(' ', 2);
 		string argument = words.Length > 1 ? words[1].Trim() : "";
+		GameObject[] named = Find(argument);
 		KeyCode key;
 		int count;
 		float seconds;
@@ -45,8 +46,8 @@ public static class Program {
 		if ((words[0] == "press" || words[0] == "release") && Enum.TryParse(argument, out key) && Enum.IsDefined(key)){
 			Frame(words[0] == "press" ? key : null, words[0] == "release" ? key : null);
 		}
-		else if (words[0] == "click" && Find(argument).Length > 0){
-			Input.mousePosition = Find(argument)[0].transform.position;
+		else if (words[0] == "click" && named.Length > 0){
+			Input.mousePosition = named[0].transform.position;
 			Frame(mouse: true);
 			Frame();
 		}
@@ -60,8 +61,8 @@ public static class Program {
 				Frame();
 			}
 		}
-		else if (words[0] == "show" && Find(argument).Length > 0){
-			foreach (GameObject o in Find(argument)){
+		else if (words[0] == "show" && named.Length > 0){
+			foreach (GameObject o in named){
 				output.WriteLine(Describe(o));
 			}
 		}
@@ -85,20 +86,20 @@ public static class Program {
 		Vector3 p = o.transform.position;
 		string line = string.Format(CultureInfo.InvariantCulture, "{0} {1} at ({2:0.###}, {3:0.###}, {4:0.###})",
 			o.name, o.activeInHierarchy ? "active" : "inactive", p.x, p.y, p.z);
-		if (o.GetComponent<TextMesh>() != null){
-			line += " text \"" + o.GetComponent<TextMesh>().text + "\"";
+		if (o.GetComponent<TextMesh>() is TextMesh text){
+			line += " text \"" + text.text + "\"";
 		}
-		if (o.GetComponent<MeshRenderer>()?.material != null){
-			line += " material " + o.GetComponent<MeshRenderer>().material.name;
+		if (o.GetComponent<MeshRenderer>()?.material is Material material){
+			line += " material " + material.name;
 		}
-		if (o.GetComponent<GUITexture>() != null){
-			line += " overlay " + (o.GetComponent<GUITexture>().enabled ? "on" : "off");
+		if (o.GetComponent<GUITexture>() is GUITexture overlay){
+			line += " overlay " + (overlay.enabled ? "on" : "off");
 		}
-		if (o.GetComponent<Camera>() != null){
-			line += " fov " + o.GetComponent<Camera>().fieldOfView.ToString(CultureInfo.InvariantCulture);
+		if (o.GetComponent<Camera>() is Camera camera){
+			line += " fov " + camera.fieldOfView.ToString(CultureInfo.InvariantCulture);
 		}
-		if (o.GetComponent<ParticleEmitter>() != null){
-			line += o.GetComponent<ParticleEmitter>().emit ? " emitting" : " idle";
+		if (o.GetComponent<ParticleEmitter>() is ParticleEmitter emitter){
+			line += emitter.emit ? " emitting" : " idle";
 		}
 		return line;
 	}

@@ -29,6 +29,11 @@ public class GameTests {
 	
 	string ToMain() => Play("click Iniciar", "click Skip");
 	
+	// Holds all three pairs and cuts one cable of each.
+	void CutOneOfEachPair(int first, int second, int third){
+		Play("press Q", "press S", "click cable" + first, "press A", "press W", "click cable" + second, "press Z", "press X", "click cable" + third, "wait 0.1");
+	}
+	
 	static Vector3 At(string name) => Program.Find(name)[0].transform.position;
 	static Player Player => Program.Find("Player")[0].GetComponent<Player>();
 	static bool IsCut(int cable) => At("cable" + cable + "_1").x < At("cable" + cable).x;
@@ -91,7 +96,7 @@ public class GameTests {
 	[Fact]
 	public void ThreeSafeCutsWinThenShowTheCredits(){
 		ToMain();
-		Play("press Q", "press S", "click cable3", "press A", "press W", "click cable5", "press Z", "press X", "click cable9", "wait 0.1");
+		CutOneOfEachPair(3, 5, 9);
 		Assert.Contains("Win active", Play("show Win"));
 		Assert.Contains("fov 160", Play("show Main Camera"));
 		Assert.DoesNotContain("level", Play("wait 8"));
@@ -101,7 +106,7 @@ public class GameTests {
 	[Fact]
 	public void ThreeExplosiveCutsOrTheEndOfTimeLose(){
 		ToMain();
-		Play("press Q", "press S", "click cable1", "press A", "press W", "click cable4", "press Z", "press X", "click cable8", "wait 0.1");
+		CutOneOfEachPair(1, 4, 8);
 		Assert.Contains("Bomb inactive", Play("show Bomb"));
 		Assert.Contains("Loose active", Play("show Loose"));
 		Assert.DoesNotContain("level", Play("wait 8"));

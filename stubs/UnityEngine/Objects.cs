@@ -18,7 +18,7 @@ namespace UnityEngine {
 		internal List<Component> components = new List<Component>();
 		public Transform transform;
 		public string tag = "Untagged";
-		public bool activeSelf { get; private set; } = true;
+		bool active_self = true;
 		
 		public GameObject(string name){
 			this.name = name;
@@ -27,10 +27,10 @@ namespace UnityEngine {
 		}
 		
 		// An inactive parent hides its children.
-		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		public bool activeInHierarchy => active_self && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		
 		public void SetActive(bool value){
-			activeSelf = value;
+			active_self = value;
 		}
 		
 		public T AddComponent<T>() where T : Component, new() {
@@ -49,7 +49,7 @@ namespace UnityEngine {
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
 		public string tag => gameObject.tag;
-		public override string name { get => gameObject.name; set => gameObject.name = value; }
+		public override string name => gameObject.name;
 		public AudioSource audio => GetComponent<AudioSource>();
 		public GUITexture guiTexture => GetComponent<GUITexture>();
 		
