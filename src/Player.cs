@@ -185,7 +185,7 @@ public class Player : MonoBehaviour {
 			//Ficara tilt por um tempo X. 
 			if (game_manager.getCurTime() - time_last_tilt >= delay_tilt) {
 				guiTexture.enabled = false;
-				is_on_tilt = true;
+				is_on_tilt = false;
 			}
 			else if(Input.GetMouseButton(0) || Input.GetMouseButton(1)){
 				pf.playHints();
